@@ -1,0 +1,5 @@
+public enum GameModes
+{
+	Challenge,
+	Practice
+}

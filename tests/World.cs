@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts each test from an empty world with no stored values, and keeps what the game prints.
+/// </summary>
+public abstract class World : IDisposable
+{
+    private readonly StringWriter output = new StringWriter();
+    private readonly TextWriter console = Console.Out;
+
+    protected World()
+    {
+        Engine.Reset();
+        Engine.Levels.Clear();
+        Options.Reset();
+        Score.Reset();
+        Profile.Clear();
+        LayerMask.Names[8] = "Button";
+        LayerMask.Names[9] = "NoteButton";
+        Console.SetOut(output);
+    }
+
+    /// <summary>What was printed since the last call.</summary>
+    protected string Printed()
+    {
+        string text = output.ToString();
+        output.GetStringBuilder().Clear();
+        return text;
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+    }
+}
