@@ -199,6 +199,7 @@ namespace UnityEngine
                 s.Append("\n");
             }
             foreach (Gui.Control c in Gui.recorded) s.Append("  gui " + c + "\n");
+            if (Time.timeScale == 0) s.Append("  paused\n");
             foreach (GameObject go in objects)
                 foreach (Component c in go.components)
                     if (c is AudioSource a && a.isPlaying && a.clip != null)

@@ -25,6 +25,15 @@ public abstract class World : IDisposable
         Console.SetOut(output);
     }
 
+    /// <summary>Starts at a level of the example, as the program does.</summary>
+    protected void Start(string level, bool android = false)
+    {
+        if (android) Engine.Platform = RuntimePlatform.Android;
+        Levels.Register();
+        Engine.Load(level);
+        Engine.Frame();
+    }
+
     /// <summary>What was printed since the last call.</summary>
     protected string Printed()
     {
