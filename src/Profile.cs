@@ -261,6 +261,7 @@ public class Profile {
 	if(instance.current == instance.last) {
 		instance.last = -1;
     	instance.current = -1;
+		PlayerPrefs.SetInt(CURRENT_PROFILE_KEY, -1);
 		
 	} else {
 		Profile.Revert();
@@ -293,5 +294,6 @@ public class Profile {
   
   public static void Revert() {
     instance.current = instance.last;
+    PlayerPrefs.SetInt(CURRENT_PROFILE_KEY, instance.current);
   }
 }

@@ -124,8 +124,8 @@ namespace UnityEngine
 
         internal static bool Under(Rect screen) { return screen.width > 0 && screen.height > 0 && screen.Contains(Mouse); }
 
-        /// <summary>Records a control on Repaint; true where a MouseDown lands on it and no control took it yet.</summary>
-        internal static bool Draw(string kind, string text, Rect r, string state = null)
+        /// <summary>Records a control on Repaint; true where a MouseDown lands on it, it takes the mouse and no control took it yet.</summary>
+        internal static bool Draw(string kind, string text, Rect r, string state = null, bool takesMouse = true)
         {
             controlId++;
             string controlName = nextName;
@@ -137,7 +137,7 @@ namespace UnityEngine
                     drawing.Add(new Control { kind = kind, text = text, controlName = controlName, state = state, rect = screen, disabled = !GUI.enabled });
                 return false;
             }
-            if (Event.current.type != EventType.MouseDown || used || !GUI.enabled || !Under(screen)) return false;
+            if (Event.current.type != EventType.MouseDown || !takesMouse || used || !GUI.enabled || !Under(screen)) return false;
             used = true;
             return true;
         }
@@ -177,13 +177,13 @@ namespace UnityEngine
 
         public static bool Button(Rect position, string text) { return Gui.Draw("button", text, position); }
 
-        public static void Box(Rect position, string text) { Gui.Draw("box", text, position); }
+        public static void Box(Rect position, string text) { Gui.Draw("box", text, position, null, false); }
 
-        public static void DrawTexture(Rect position, Texture image) { Gui.Draw("texture", image?.name, position); }
+        public static void DrawTexture(Rect position, Texture image) { Gui.Draw("texture", image?.name, position, null, false); }
 
         public static string TextArea(Rect position, string text)
         {
-            Gui.Draw("text", text, position);
+            Gui.Draw("text", text, position, null, false);
             return text;
         }
 
@@ -257,12 +257,12 @@ namespace UnityEngine
 
         public static void Label(string text, GUIStyle style)
         {
-            Gui.Draw("label", text, Gui.Next(20 * text.Split('\n').Length), style.name);
+            Gui.Draw("label", text, Gui.Next(20 * text.Split('\n').Length), style.name, false);
         }
 
         public static void Box(Texture image)
         {
-            Gui.Draw("box", image?.name, Gui.Next(100));
+            Gui.Draw("box", image?.name, Gui.Next(100), null, false);
         }
 
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options)

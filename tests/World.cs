@@ -30,6 +30,12 @@ public abstract class World : IDisposable
     {
         if (android) Engine.Platform = RuntimePlatform.Android;
         Levels.Register();
+        Open(level);
+    }
+
+    /// <summary>Loads a level and runs its first frame, as the frames after a tap that loads it do.</summary>
+    protected void Open(string level)
+    {
         Engine.Load(level);
         Engine.Frame();
     }
