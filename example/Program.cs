@@ -59,16 +59,12 @@ public static class Program
         return true;
     }
 
-    /// <summary>"tap NAME N" taps the nth thing named NAME; a name may hold spaces.</summary>
+    /// <summary>"tap NAME N" taps the nth thing named NAME; a name may hold spaces, and may end in a number.</summary>
     static void Tap(string rest)
     {
-        int nth = 1;
         int space = rest.LastIndexOf(' ');
-        if (space > 0 && int.TryParse(rest.Substring(space + 1), out int n))
-        {
-            nth = n;
-            rest = rest.Substring(0, space);
-        }
-        if (!Engine.Tap(rest, nth)) Console.WriteLine("nothing named " + rest);
+        if (Engine.Tap(rest)) return;
+        if (space > 0 && int.TryParse(rest.Substring(space + 1), out int n) && Engine.Tap(rest.Substring(0, space), n)) return;
+        Console.WriteLine("nothing named " + rest);
     }
 }
