@@ -88,8 +88,8 @@ public class GameController : MonoBehaviour {
 			t = Score.Timer;
 		}
 		
-		// Seconds use the float remainder, so "00" formatting rounds: 59.6 s shows as 00:60.
-		time.text = Mathf.FloorToInt(t/60).ToString("00") + ":" + (t%60).ToString("00");
+		// Seconds are floored, so 59.6 s shows as 00:59.
+		time.text = Mathf.FloorToInt(t/60).ToString("00") + ":" + Mathf.FloorToInt(t%60).ToString("00");
 	}
 	
 	private void CheckResult () {

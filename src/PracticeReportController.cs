@@ -12,7 +12,7 @@ public class PracticeReportController : MonoBehaviour {
 		
 		float t = Score.Timer;
 		// Same mm:ss format as the game timer.
-		timeField.text = Mathf.FloorToInt(t/60).ToString("00") + ":" + (t%60).ToString("00");
+		timeField.text = Mathf.FloorToInt(t/60).ToString("00") + ":" + Mathf.FloorToInt(t%60).ToString("00");
 	}
 	
 	void Update () {
