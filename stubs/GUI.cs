@@ -67,7 +67,7 @@ namespace UnityEngine
 
         internal class Layout
         {
-            internal float x, y, width;
+            internal float y, width;
             internal int scrollId = -1;
         }
 
@@ -159,7 +159,7 @@ namespace UnityEngine
         internal static Rect Next(float height)
         {
             Layout l = layouts.Peek();
-            lastRect = new Rect(l.x, l.y, l.width, height);
+            lastRect = new Rect(0, l.y, l.width, height);
             l.y += height;
             return lastRect;
         }

@@ -17,6 +17,13 @@ public class PlayTests : World
         Engine.Tap("Nível 1");
     }
 
+    /// <summary>Closes the help that a first visit opens, and taps to start.</summary>
+    private void Begin()
+    {
+        Engine.Tap();
+        Engine.Tap();
+    }
+
     private Staff Showing(out Clefs clef)
     {
         Staff staff = (Staff)UnityEngine.Object.FindObjectOfType(typeof(Staff));
@@ -85,8 +92,7 @@ public class PlayTests : World
     public void AnswersAreJudgedFlashedAndLockedUntilTheNextNote()
     {
         Play("Clave de Fá", Clefs.Bass, 1);
-        Engine.Tap();
-        Engine.Tap();
+        Begin();
         Notes expected = Expected();
         Printed();
         Engine.Key(new[] { "c", "d", "e", "f", "g", "a", "b" }[(int)expected]);
@@ -128,8 +134,7 @@ public class PlayTests : World
     public void EnoughHitsWinAndOpenTheNextLevel()
     {
         Play("Clave de Sol", Clefs.Treble, 0);
-        Engine.Tap();
-        Engine.Tap();
+        Begin();
         for (int i = 0; i < 10; i++)
         {
             Answer(true);
@@ -151,16 +156,14 @@ public class PlayTests : World
     public void TooFewHitsOrTooManyMissesInARowLose()
     {
         Play("Clave de Sol", Clefs.Treble, 2);
-        Engine.Tap();
-        Engine.Tap();
+        Begin();
         Answer(true);
         Engine.Wait(60);
         Assert.Equal("Defeat", Application.loadedLevelName);
         Assert.Contains("Hits \"1\"", Engine.Look());
 
         Play("Clave de Sol", Clefs.Treble, 2);
-        Engine.Tap();
-        Engine.Tap();
+        Begin();
         Answer(false);
         Engine.Wait(1);
         Assert.Equal("GameStaff", Application.loadedLevelName);
@@ -175,8 +178,7 @@ public class PlayTests : World
     {
         Play("Clave de Sol", Clefs.Treble, 2);
         Options.MinHits = 0;
-        Engine.Tap();
-        Engine.Tap();
+        Begin();
         Engine.Wait(60);
         Assert.Equal("PracticeReport", Application.loadedLevelName);
     }
@@ -188,8 +190,7 @@ public class PlayTests : World
         string look = Engine.Look();
         Assert.Contains("  7 \"Mi\"", look);
         Assert.Contains("  7 \"Sol\"", look);
-        Engine.Tap();
-        Engine.Tap();
+        Begin();
         bool treble = false, bass = false;
         for (int i = 0; i < 12; i++)
         {
@@ -207,8 +208,7 @@ public class PlayTests : World
     public void MusicCyclesTheFourTracksAndMuteAndIsKept()
     {
         Play("Clave de Sol", Clefs.Treble, 0);
-        Engine.Tap();
-        Engine.Tap();
+        Begin();
         Assert.Contains("playing bg1", Engine.Look());
         foreach (string track in new[] { "bg2", "bg3", "bg4" })
         {
