@@ -114,14 +114,14 @@ public static class Levels
         GameObject alert = new GameObject("ExitAlert");
         GameObject blocker = Button("Blocker", null, 0, 0, alert.transform);
         blocker.transform.localScale = new Vector3(9.6f, 6.4f, 1);
-        blocker.transform.position = new Vector3(0, 0, -1);
+        blocker.transform.position.z = -1;
         blocker.AddComponent<BlockButton>();
         Text("Question", "Deseja sair?", 0, 0.5f, alert.transform);
         foreach (ExitButtonConfirmation.ButtonType type in new[] { ExitButtonConfirmation.ButtonType.Yes, ExitButtonConfirmation.ButtonType.No })
         {
             bool yes = type == ExitButtonConfirmation.ButtonType.Yes;
             GameObject answer = Button(type.ToString(), yes ? "Sim" : "Não", yes ? -1 : 1, -0.5f, alert.transform);
-            answer.transform.position = new Vector3(yes ? -1 : 1, -0.5f, -2);
+            answer.transform.position.z = -2;
             ExitButtonConfirmation confirmation = answer.AddComponent<ExitButtonConfirmation>();
             confirmation.type = type;
             confirmation.alert = alert;
@@ -207,7 +207,7 @@ public static class Levels
             progress.renderer.material.mainTexture = new Texture("progress");
             progress.AddComponent<ProgressIndicator>();
             GameObject change = Button(clef + "Change", "Mudar", x, -0.3f, button.transform);
-            change.transform.position = new Vector3(x, -0.3f, -1);
+            change.transform.position.z = -1;
             change.AddComponent<ChangeDifficultyButton>();
         }
         GoButton("Back", "Voltar", "MainMenu", -4, -2.9f);

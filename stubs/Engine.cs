@@ -113,8 +113,10 @@ namespace UnityEngine
 
         public static void Tap()
         {
-            Press(new Vector2(Screen.width / 2, Screen.height / 2));
+            Press(Middle);
         }
+
+        static Vector2 Middle { get { return new Vector2(Screen.width / 2, Screen.height / 2); } }
 
         static Vector2? Find(string name, int nth)
         {
@@ -122,9 +124,9 @@ namespace UnityEngine
             {
                 TextMesh text = go.GetComponent<TextMesh>();
                 if (!go.active || (go.name != name && text?.text != name)) continue;
-                Transform box = go.GetComponent<Collider>() != null || go.renderer != null ? go.transform : null;
-                if (box != null && Camera.main != null && --nth == 0)
-                    return Camera.main.WorldToScreenPoint(box.position);
+                bool visible = go.GetComponent<Collider>() != null || go.renderer != null;
+                if (visible && Camera.main != null && --nth == 0)
+                    return Camera.main.WorldToScreenPoint(go.transform.position);
             }
             foreach (Gui.Control c in Gui.recorded)
                 if ((c.text == name || c.controlName == name) && --nth == 0)
@@ -156,7 +158,7 @@ namespace UnityEngine
 
         public static void Scroll(float dy)
         {
-            Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2);
+            Input.mousePosition = Middle;
             Input.scrollDelta = dy;
             Input.guiEvent = EventType.ScrollWheel;
             Frame();
@@ -165,7 +167,7 @@ namespace UnityEngine
         /// <summary>Presses in the middle, moves dy pixels (up is positive) over five frames and releases.</summary>
         public static void Drag(float dy)
         {
-            Vector2 point = new Vector2(Screen.width / 2, Screen.height / 2);
+            Vector2 point = Middle;
             Input.Down(point);
             Frame();
             for (int i = 1; i <= 5; i++)

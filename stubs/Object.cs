@@ -47,7 +47,7 @@ namespace UnityEngine
         public static Object FindObjectOfType(Type type)
         {
             foreach (GameObject go in Engine.objects)
-                if (go.activeSelf && !go.destroyed)
+                if (go.active && !go.destroyed)
                     foreach (Component c in go.components)
                         if (type.IsInstanceOfType(c)) return c;
             return null;
@@ -64,7 +64,6 @@ namespace UnityEngine
         public Transform transform { get; }
         public GameObject gameObject { get { return this; } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
-        public bool activeSelf { get { return active; } }
 
         public GameObject() : this("New Game Object") { }
 

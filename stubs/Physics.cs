@@ -46,7 +46,7 @@ namespace UnityEngine
             foreach (GameObject go in Engine.objects)
             {
                 Collider c = go.GetComponent<Collider>();
-                if (c == null || !go.activeSelf || (layerMask & (1 << go.layer)) == 0) continue;
+                if (c == null || !go.active || (layerMask & (1 << go.layer)) == 0) continue;
                 Bounds box = new Bounds(go.transform.position, go.transform.localScale);
                 float z = box.center.z - ray.origin.z;
                 if (ray.origin.x >= box.min.x && ray.origin.x <= box.max.x && ray.origin.y >= box.min.y
