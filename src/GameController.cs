@@ -107,7 +107,7 @@ public class GameController : MonoBehaviour {
 		
 		// Runs even after a time-up load was requested this frame, so too many misses in a row can
 		// still send to Defeat.
-		if(Options.MinHits > 0 && Score.SequencedMisses >= Options.MaxSequencedErrors) {
+		if(Options.MinHits > 0 && Options.MaxSequencedErrors > 0 && Score.SequencedMisses >= Options.MaxSequencedErrors) {
 			Application.LoadLevel("Defeat");
 		}
 	}

@@ -86,6 +86,9 @@ public class PlayTests : World
         Options.MaxSequencedErrors = 0;
         Open("GameStaff");
         Assert.Contains("Briefing \"Acerte 25 notas\\nTempo: 0 min 45 s\"", Engine.Look());
+        Engine.Tap();
+        Engine.Wait(1);
+        Assert.Equal("GameStaff", Application.loadedLevelName);
     }
 
     [Fact]

@@ -99,6 +99,7 @@ public class ProfileFlowTests : World
         Engine.Tap("Não");
         Assert.Equal("SwitchProfile", Application.loadedLevelName);
         Assert.Equal(2, Profile.IdsList.Length);
+        Assert.Equal(1, PlayerPrefs.GetInt("Profile.Current"));
 
         Engine.Tap("X", 2);
         Engine.Tap("Sim");
