@@ -22,8 +22,8 @@ public class TheoryGUI : MonoBehaviour
 
     private Vector2 scrollPosition = Vector2.zero;
     /// <summary>
-    /// Each frame the velocity is multiplied by this factor; for example 10 becomes 7, then 4.9,
-    /// and it stops once it falls below dampingThreshold.
+    /// Each frame after the finger lifts the velocity is multiplied by this factor; 10 becomes 7,
+    /// then 4.9, and it stops once it falls below dampingThreshold.
     /// </summary>
     private float scrollDamping = 0.7f; //0 a 1.0, sendo 0 - perda completa da inércia; 1.0 - sem perda.
     private float dampingThreshold = 1f;
@@ -69,7 +69,7 @@ public class TheoryGUI : MonoBehaviour
         //Atualiza posição
         if (!Input.GetMouseButtonDown(0) && (currentVelocity != 0f))
         {
-            currentVelocity = currentVelocity * scrollDamping;
+            currentVelocity = currentVelocity * (Input.GetMouseButton(0) ? 1f : scrollDamping);
             scrollPosition.y += currentVelocity;
             
             if (Mathf.Abs(currentVelocity) < dampingThreshold)
