@@ -13,7 +13,7 @@ public class AudioButton : MonoBehaviour {
 	void Start () {
 		TouchController.AddTouchProcessor(typeof(ButtonTouchProcessor));
 		AudioManager.SetBGSVolume(1f);
-		int s = Profile.GetInt("Current.Bgs", -1);
+		int s = Profile.GetInt(ProfileStrings.CURRENT_BGS, -1);
 		// With no stored choice, the field's default value is applied.
 		if (s < 0){
 			SetState(state);
@@ -34,7 +34,7 @@ public class AudioButton : MonoBehaviour {
 				AudioManager.Unmute();
 				break;
 		}
-		Profile.SetInt("Current.Bgs", (int)state);
+		Profile.SetInt(ProfileStrings.CURRENT_BGS, (int)state);
 		
 	}
 	

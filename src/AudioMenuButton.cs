@@ -14,7 +14,7 @@ public class AudioMenuButton : MonoBehaviour {
 	void Start () {
 		TouchController.AddTouchProcessor(typeof(ButtonTouchProcessor));
 		AudioManager.SetBGSVolume(1f);
-		selectedMusic =(BGSOptions)Profile.GetInt("Current.Bgs", -1);
+		selectedMusic =(BGSOptions)Profile.GetInt(ProfileStrings.CURRENT_BGS, -1);
 		SetState(selectedMusic);
 		// Keeps a non-mute value to restore when unmuting from a stored mute.
 		if( selectedMusic == BGSOptions.Mute ){
@@ -34,7 +34,7 @@ public class AudioMenuButton : MonoBehaviour {
 				break;
 		}
 		// Writes the same Current.Bgs key as AudioButton, so both screens share one setting.
-		Profile.SetInt("Current.Bgs", (int)state);
+		Profile.SetInt(ProfileStrings.CURRENT_BGS, (int)state);
 		
 	}
 	

@@ -6,8 +6,8 @@ public class IntroController : MonoBehaviour {
 	
 	void Start () {
 		ttl = Time.time + time;
-		// Skips the intro music when the stored Current.Bgs value equals 4.
-		if(Profile.GetInt("Current.Bgs", -1) != 4) {
+		// Skips the intro music when the stored music choice is Mute.
+		if(Profile.GetInt(ProfileStrings.CURRENT_BGS, -1) != (int)BGSOptions.Mute) {
 			AudioManager.PlayBGS("intro", false);
 		}
 	}

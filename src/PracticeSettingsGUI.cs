@@ -134,7 +134,7 @@ public class PracticeSettingsGUI : MonoBehaviour
         Options.MinHits = 0;
 
         //Ativar game apropriado
-        if (selectedClef == 3) //Ambas
+        if (selectedClef == (int)Clefs.Grand) //Ambas
         {
             Application.LoadLevel("GameGrandStaff");
         }

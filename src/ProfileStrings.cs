@@ -1,7 +1,7 @@
 public class ProfileStrings
 {
 	/// <summary>
-	/// Same key that the audio buttons write as a literal.
+	/// The key of the stored background music choice, used by the audio buttons and the intro.
 	/// </summary>
 	public const string CURRENT_BGS = "Current.Bgs";
 }

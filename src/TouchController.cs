@@ -206,7 +206,7 @@ public class TouchController : MonoBehaviour
     {
         // Registers at a very high value, so the processor runs after any that were given an
         // explicit priority.
-        AddTouchProcessor(1073741823, type);
+        AddTouchProcessor(int.MaxValue / 2, type);
     }
 
     public static bool HasTouchProcessor(System.Type type)
