@@ -44,6 +44,6 @@ public class AudioButton : MonoBehaviour {
 	
 	void OnTap(){
 		// Wraps from the last BGSOptions value back to the first.
-		SetState(state = (BGSOptions)(((int)state+1) % System.Enum.GetNames(typeof(BGSOptions)).Length));
+		SetState((BGSOptions)(((int)state+1) % System.Enum.GetNames(typeof(BGSOptions)).Length));
 	}
 }

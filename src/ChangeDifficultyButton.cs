@@ -9,8 +9,7 @@ public class ChangeDifficultyButton : MonoBehaviour {
 	
 	void OnTap(){
 		// Requires a ClefButton on the parent object to know the clef.
-		Clefs key = transform.parent.GetComponent<ClefButton>().clef;
-		Options.Clef = key;
+		Options.Clef = transform.parent.GetComponent<ClefButton>().clef;
 		Application.LoadLevel("SelectDifficulty");
 	}
 }

@@ -6,8 +6,7 @@ public class DifficultyIndicator : MonoBehaviour {
 	void Start () {
 		int index = Options.Difficulty;
 		if(current){
-			Clefs crr = Options.Clef;
-			index = Profile.GetInt("Difficulty" + crr, 0);
+			index = Profile.GetInt("Difficulty" + Options.Clef, 0);
 		}
 		
 		// A parent object overrides both choices above with the saved difficulty of its

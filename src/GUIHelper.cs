@@ -16,7 +16,7 @@ public class GUIHelper
     {
         // Scales by height only, so on a wider screen than 960x640 the reference width covers less
         // than the full screen width.
-        float scaleFactor = (float)Screen.height / referenceSize.y;
+        float scaleFactor = Screen.height / referenceSize.y;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scaleFactor, scaleFactor, 1));
     }
 
@@ -29,7 +29,7 @@ public class GUIHelper
     //Obtém as coordenadas da tela cheia relativas ao alvo
     public static Rect GetFullscreenRect()
     {
-        float scaleFactor = (float)Screen.height / referenceSize.y;
+        float scaleFactor = Screen.height / referenceSize.y;
         // Dividing by the height scale gives the whole screen in reference units; for example
         // 1280x720 gives a scale of 1.125 and a rect 1137.8 wide by 640 high.
         return new Rect(0f, 0f, Screen.width / scaleFactor, Screen.height / scaleFactor);

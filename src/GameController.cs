@@ -6,7 +6,7 @@ public class GameController : MonoBehaviour {
     Running = 1
   }
   
-  private GameController.States state;
+  private States state;
   public TextMesh time;
 	public GameObject overlay;
 	
@@ -36,8 +36,8 @@ public class GameController : MonoBehaviour {
 			}
 			
 			desc += "\n" + lines[2]
-				.Replace("%m%", Mathf.FloorToInt((Options.Time) / 60).ToString())
-				.Replace("%s%", Mathf.FloorToInt((Options.Time) % 60).ToString());
+				.Replace("%m%", Mathf.FloorToInt(Options.Time / 60).ToString())
+				.Replace("%s%", Mathf.FloorToInt(Options.Time % 60).ToString());
 			
 			briefing.text = desc;
 		} else {
@@ -47,7 +47,7 @@ public class GameController : MonoBehaviour {
 	}
 	
 	void Update () {
-		if(state == GameController.States.TapToStart) {
+		if(state == States.TapToStart) {
 			// Swallows touches while waiting so the starting tap does not also count as an answer.
 			TouchController.IgnoreTouchsUntilNextFrame();
 			if(helpButton.IsVisible()) {
@@ -56,7 +56,7 @@ public class GameController : MonoBehaviour {
 				overlay.SetActiveRecursively(true);
 				if(Input.GetMouseButtonDown(0)) {
 					Destroy(overlay);
-					state = GameController.States.Running;
+					state = States.Running;
 					// The first note is only drawn once the player taps to start.
 					staff.Shuffle();
 				}

@@ -28,7 +28,7 @@ public class HelpButton : MonoBehaviour {
 		balloonsTextRects = new Rect[allBalloons.Length];
 		balloonsTexts = new string[allBalloons.Length];
 		for(int i=0;i < allBalloons.Length;i++){
-			HelpBalloon a = (HelpBalloon)allBalloons[i];
+			HelpBalloon a = allBalloons[i];
 			balloonsTexts[i] = a.text;
 			balloonsTextRects[i] = GUIHelper.PlaceholderToRect(a.textArea);
 			balloonsTextures[i] = a.renderer.material.mainTexture;

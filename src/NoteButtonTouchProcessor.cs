@@ -73,15 +73,15 @@ public class NoteButtonTouchProcessor : TouchProcessor
         return false;
     }
 
-    private void TouchEnter(int fingerId, NoteButton menuButton)
+    private void TouchEnter(int fingerId, NoteButton noteButton)
     {
         if (touches.ContainsKey(fingerId))
         {
-            touches[fingerId] = menuButton;
+            touches[fingerId] = noteButton;
         }
         else
         {
-            touches.Add(fingerId, menuButton);
+            touches.Add(fingerId, noteButton);
         }
 
         touches[fingerId].SendMessage("OnTouchEnter", SendMessageOptions.DontRequireReceiver);

@@ -35,6 +35,6 @@ public class ProfileValue : MonoBehaviour {
 			break;
 		}
 		
-		((TextMesh)GetComponent<TextMesh>()).text = v;
+		GetComponent<TextMesh>().text = v;
 	}
 }
