@@ -7,10 +7,6 @@ using System.Collections.Generic;
  */
 public class TouchController : MonoBehaviour
 {
-    /// <summary>
-    /// Sends every touch, and the mouse as finger -1 on non-mobile platforms, through the
-    /// registered processors in ascending priority until one calls Block.
-    /// </summary>
     private const string defaultName = "TouchController";
 
     //Estado do mouse
@@ -61,6 +57,10 @@ public class TouchController : MonoBehaviour
         Input.multiTouchEnabled = true;
     }
 
+    /// <summary>
+    /// Sends every touch, and the mouse as finger -1 on non-mobile platforms, through the
+    /// registered processors in ascending priority until one calls Block.
+    /// </summary>
     private void LateUpdate()
     {
         //Evita processar os próximos frames caso a atualização pare (para não considerar pulos enormes)
